@@ -1,0 +1,14 @@
+public class ErlInt : ErlType
+{
+    public int Value;
+
+    public ErlInt(int value)
+    {
+        Value = value;
+    }
+
+    public override string getValueString()
+    {
+        return Value.ToString();
+    }
+}
