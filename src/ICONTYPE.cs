@@ -1,0 +1,7 @@
+/// <summary>
+/// Where a GoodsView shows its goods.
+/// </summary>
+public enum ICONTYPE
+{
+    BEASTSOULSTORE,
+}

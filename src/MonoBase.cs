@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The base of the game's scripts.
+/// </summary>
+public class MonoBase : MonoBehaviour
+{
+}
