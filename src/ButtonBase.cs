@@ -12,14 +12,20 @@ public class ButtonBase : MonoBase
     }
 
     /// <summary>
-    /// Sent by the input on a click, which a disabled button does not take.
+    /// Sent by the input on a click, which a disabled button does not take, nor any while the
+    /// input is masked.
     /// </summary>
-    public virtual void OnClick()
+    public void OnClick()
     {
-        if (isDisabled)
+        if (isDisabled || MaskWindow.isLocked)
         {
             return;
         }
+        DoClickEvent();
+    }
+
+    public virtual void DoClickEvent()
+    {
         fatherWindow.buttonEventBase(gameObject);
     }
 }

@@ -14,4 +14,22 @@ public class PrizeSample
         pSid = StringKit.toInt(strs[1]);
         num = StringKit.toInt(strs[2]);
     }
+
+    /// <summary>
+    /// Prizes joined by '#', null for an empty column.
+    /// </summary>
+    public static PrizeSample[] parsePrizes(string str)
+    {
+        if (str == string.Empty)
+        {
+            return null;
+        }
+        string[] strs = str.Split('#');
+        PrizeSample[] prizes = new PrizeSample[strs.Length];
+        for (int i = 0; i < strs.Length; i++)
+        {
+            prizes[i] = new PrizeSample(strs[i], ',');
+        }
+        return prizes;
+    }
 }

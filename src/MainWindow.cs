@@ -1,0 +1,8 @@
+public class MainWindow : WindowBase
+{
+    protected override void begin()
+    {
+        base.begin();
+        MaskWindow.UnlockUI();
+    }
+}
