@@ -39,16 +39,16 @@ public class WorldBossConfigManager : SampleConfigManager {
     }
     public PrizeSample[] WorldBossAward {
         get {
-            string wordLoop = this.getColStr(AWARD, 1);
+            string awardStr = this.getColStr(AWARD, 1);
             // Prizes are separated by '#' and each prize's fields by ','. A new array is built on
             // every read.
-            string[] subLoop = wordLoop.Split('#');
-            PrizeSample[] worldLoopAward = new PrizeSample[subLoop.Length];
-            for (int i = 0; i < subLoop.Length ; i++) {
-                string str = subLoop [i];
-                worldLoopAward[i] = new PrizeSample(str, ',');
+            string[] prizeStrs = awardStr.Split('#');
+            PrizeSample[] worldBossAward = new PrizeSample[prizeStrs.Length];
+            for (int i = 0; i < prizeStrs.Length ; i++) {
+                string str = prizeStrs [i];
+                worldBossAward[i] = new PrizeSample(str, ',');
             }
-            return worldLoopAward;
+            return worldBossAward;
         }
     }
 }

@@ -72,9 +72,9 @@ public class YaoYiYaoManager
 	{
 		if (this.timeInfo != null)
 		{
-			int time = this.timeInfo.mainTimeInfo[0];
-			int time2 = this.timeInfo.mainTimeInfo[1];
-			return TimeKit.dateToFormat(time, "yyyy.MM.dd") + "-" + TimeKit.dateToFormat(time2, "yyyy.MM.dd");
+			int startTime = this.timeInfo.mainTimeInfo[0];
+			int endTime = this.timeInfo.mainTimeInfo[1];
+			return TimeKit.dateToFormat(startTime, "yyyy.MM.dd") + "-" + TimeKit.dateToFormat(endTime, "yyyy.MM.dd");
 		}
 		return string.Empty;
 	}
