@@ -604,29 +604,29 @@ public class ResolveEquipWindow : WindowBase
     private string change(ArrayList list)
     {
         string goods = "goods";
-        string qquipment = "equipment";
+        string equipment = "equipment";
         for (int i = 0; i < list.Count; i++)
         {
             if (list[i] is Equip)
             {
-                qquipment += "," + (list[i] as Equip).uid;
+                equipment += "," + (list[i] as Equip).uid;
             }
             else if (list[i] is Prop)
             {
                 goods += "," + (list[i] as Prop).sid + "," + (list[i] as Prop).getNum();
             }
         }
-        if (goods == "goods" && qquipment != "equipment")
+        if (goods == "goods" && equipment != "equipment")
         {
-            return qquipment;
+            return equipment;
         }
-        else if (goods != "goods" && qquipment == "equipment")
+        else if (goods != "goods" && equipment == "equipment")
         {
             return goods;
         }
-        else if (goods != "goods" && qquipment != "equipment")
+        else if (goods != "goods" && equipment != "equipment")
         {
-            return goods + "|" + qquipment;
+            return goods + "|" + equipment;
         }
         return null;
     }
