@@ -320,7 +320,6 @@ public class ResolveEquipWindow : WindowBase
         getBackPropCount3 = 0;
         getBackPropCount4 = 0;
 
-        Equip biaji = EquipManagerment.Instance.createEquip(equipSid1);
         // Each equip adds its result num once, and each prop adds num times its chosen count. For
         // example, 2 of propSid2 per scrap with 5 scraps selected adds 10. Results whose sid is
         // none of the four configured sids are ignored.
