@@ -19,21 +19,15 @@ public class BeastSoulManager
     }
     public BeastSoulProp createProp()
     {
-        BeastSoulProp prop = new BeastSoulProp();
-
-        return prop;
+        return new BeastSoulProp();
     }
     public BeastSoulProp createProp(int sid)
     {
-        BeastSoulProp prop = new BeastSoulProp(sid, 0);
-
-        return prop;
+        return new BeastSoulProp(sid, 0);
     }
     public BeastSoulProp createProp(int sid, int num)
     {
-        BeastSoulProp prop = new BeastSoulProp(sid, num);
-
-        return prop;
+        return new BeastSoulProp(sid, num);
     }
     public BeastSoulProp createProp(ErlArray array)
     {
@@ -296,13 +290,11 @@ public class BeastSoulManager
     }
     public int getAttrInfoByPower(int totalLevel)
     {
-        int effectValue = BeastSoulConfigManager.Instance.getPowerAttrInfo(totalLevel);
-        return effectValue;
+        return BeastSoulConfigManager.Instance.getPowerAttrInfo(totalLevel);
     }
     public int getAttrInfoByEffect(int level, int attrType)
     {
-        int effectValue = BeastSoulConfigManager.Instance.getEffectAttrInfo(level, attrType);
-        return effectValue;
+        return BeastSoulConfigManager.Instance.getEffectAttrInfo(level, attrType);
     }
     public int[] getAttrEffectValues()
     {

@@ -590,8 +590,7 @@ public class ResolveEquipWindow : WindowBase
             return;
         }
 
-        FPort fport = FPortManager.Instance.getFPort("ResolveGoodsFPort");
-        ResolveGoodsFPort resoFport = fport as ResolveGoodsFPort;
+        ResolveGoodsFPort resoFport = FPortManager.Instance.getFPort("ResolveGoodsFPort") as ResolveGoodsFPort;
         resoFport.resolveGoods(idString, resolveBack);
     }
 
